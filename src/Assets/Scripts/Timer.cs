@@ -1,0 +1,59 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Timer : MonoBehaviour
+{
+    public static float timer;
+    public Text clock;
+
+    public static bool endLevel;
+
+    GameObject thePlayer;
+    PlayerDeath deathScript;
+
+    private void Awake()
+    {
+        DontDestroyOnLoad(this.transform.gameObject);
+        thePlayer = GameObject.Find("ThePlayer");
+        deathScript = thePlayer.GetComponent<PlayerDeath>();
+    }
+
+    // Use this for initialization
+    void Start ()
+    {
+        deathScript.alive = true;
+    }
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        if (deathScript.alive)
+        {
+            timer = Time.timeSinceLevelLoad;
+            
+        }
+        int seconds = Mathf.FloorToInt(timer / 60);
+        int _seconds = Mathf.FloorToInt(timer - seconds * 60);
+        string timerNew = string.Format("{0:0}:{1:00}", seconds, _seconds);
+
+        clock.text = timerNew;
+        
+    }
+
+    void OnLevelWasLoaded(int level)
+    {
+        if (level == 0)
+        {
+            deathScript.alive = false;
+        }
+        if (level == 1)
+        {
+            deathScript.alive = true;
+        }
+        if (level == 2)
+        {
+            deathScript.alive = false;
+        }
+
+    }
+}
