@@ -84,7 +84,8 @@ public class GameTests
     {
         var output = Play("play", "wait 75", "walk 50", "click", "wait 5");
         Assert.Contains("Clock: 1:15", output);
-        Assert.Contains($"Time: {Timer.timer}  Amount:", output);
+        Assert.Contains($"Time: {Timer.timer}  Amount: 0", output);
+        Assert.Empty(InScene<Timer>());
     }
 
     [Fact]
@@ -99,8 +100,10 @@ public class GameTests
     [Fact]
     public void CameraShakes()
     {
-        Play("play", "wait 1");
-        Assert.NotEqual(Quaternion.identity, Camera);
+        Play("play", "wait 10");
+        var shaken = Camera;
+        Assert.NotEqual(Quaternion.identity, shaken);
+        Assert.All([shaken.x, shaken.y, shaken.z, shaken.w - 1], offset => Assert.InRange(offset, -.003f, .003f));
     }
 
     [Fact]

@@ -6,11 +6,13 @@ public class CameraShake : MonoBehaviour
 
 	float ShakeDecay;
 	float ShakeIntensity;
+	Quaternion RestRotation;
     private GameObject thePlayer;
     PlayerDeath deathScript;
 
     void Start(){
 		Shaking = true;
+		RestRotation = transform.rotation;
 		DoShake ();
 		InvokeRepeating ("ShakeIntensify", 0, 15);
         thePlayer = GameObject.Find("ThePlayer");
@@ -21,10 +23,10 @@ public class CameraShake : MonoBehaviour
     {
 		if(ShakeIntensity > 0){
 			transform.rotation = new Quaternion(
-				transform.rotation.x + Random.Range(-ShakeIntensity, ShakeIntensity)*.2f,
-				transform.rotation.y + Random.Range(-ShakeIntensity, ShakeIntensity)*.2f,
-				transform.rotation.z + Random.Range(-ShakeIntensity, ShakeIntensity)*.2f,
-				transform.rotation.w + Random.Range(-ShakeIntensity, ShakeIntensity)*.2f);
+				RestRotation.x + Random.Range(-ShakeIntensity, ShakeIntensity)*.2f,
+				RestRotation.y + Random.Range(-ShakeIntensity, ShakeIntensity)*.2f,
+				RestRotation.z + Random.Range(-ShakeIntensity, ShakeIntensity)*.2f,
+				RestRotation.w + Random.Range(-ShakeIntensity, ShakeIntensity)*.2f);
 		}
 
         if (deathScript.isGot == true)

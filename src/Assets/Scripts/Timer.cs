@@ -53,6 +53,7 @@ public class Timer : MonoBehaviour
         if (level == 2)
         {
             deathScript.alive = false;
+            Destroy(gameObject);
         }
 
     }
