@@ -32,11 +32,10 @@ public class Timer : MonoBehaviour
             timer = Time.timeSinceLevelLoad;
             
         }
-        int seconds = Mathf.FloorToInt(timer / 60);
-        int _seconds = Mathf.FloorToInt(timer - seconds * 60);
-        string timerNew = string.Format("{0:0}:{1:00}", seconds, _seconds);
+        int minutes = Mathf.FloorToInt(timer / 60);
+        int seconds = Mathf.FloorToInt(timer - minutes * 60);
 
-        clock.text = timerNew;
+        clock.text = string.Format("{0:0}:{1:00}", minutes, seconds);
         
     }
 
