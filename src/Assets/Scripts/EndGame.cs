@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class EndGame : MonoBehaviour
 {
-    public static string finalTime1;
+    public static string finalTime;
     public static string finalAmount;
 
     public Text finalOne;
@@ -27,7 +27,7 @@ public class EndGame : MonoBehaviour
     void OnLevelWasLoaded (int level)
     {
 		if (level == 2) {
-			finalOne.text = finalTime1;
+			finalOne.text = finalTime;
             finalThing.text = finalAmount;
 			
         }    

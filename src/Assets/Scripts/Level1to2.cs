@@ -21,7 +21,7 @@ public class Level1to2 : MonoBehaviour
     {
         if (player.transform.position.z > 45)
         {
-            EndGame.finalTime1 = Timer.timer.ToString();
+            EndGame.finalTime = Timer.timer.ToString();
             EndGame.finalAmount = player.GetComponent<PlayerDeath>().collects.ToString();
             Debug.Log("hey");
             SceneManager.LoadScene(2);

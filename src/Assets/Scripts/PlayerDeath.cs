@@ -40,7 +40,7 @@ public class PlayerDeath : MonoBehaviour
         if (life <= 0)
         {
             alive = false;
-            EndGame.finalTime1 = Timer.timer.ToString();
+            EndGame.finalTime = Timer.timer.ToString();
             EndGame.finalAmount = collects.ToString();
             SceneManager.LoadScene(2);
         }
