@@ -31,8 +31,8 @@ public class SpawnItems : MonoBehaviour
     {
         for (int i = 0; i < 5; i++)
         {
-            int spawnPickup = Random.Range(0, Blocks.Length);
-            Instantiate(Blocks[spawnPickup], SpawnPoints[i].position, Quaternion.identity);
+            int spawnBlock = Random.Range(0, Blocks.Length);
+            Instantiate(Blocks[spawnBlock], SpawnPoints[i].position, Quaternion.identity);
         }
     }
 
@@ -40,8 +40,8 @@ public class SpawnItems : MonoBehaviour
     {
         for (int i = 0; i < 1; i++)
         {
-            int spawnObjects = Random.Range(0, ObjectSpawnPoints.Length);
-            Instantiate(Collectibles[i], ObjectSpawnPoints[spawnObjects].position, Quaternion.identity);
+            int spawnPoint = Random.Range(0, ObjectSpawnPoints.Length);
+            Instantiate(Collectibles[i], ObjectSpawnPoints[spawnPoint].position, Quaternion.identity);
             deathScript.isSpawned = true;
             Debug.Log("shit in my asshole");
         }
