@@ -13,7 +13,7 @@ public class CameraShake : MonoBehaviour
     void Start(){
 		Shaking = true;
 		RestRotation = transform.rotation;
-		DoShake ();
+		StopShake ();
 		InvokeRepeating ("ShakeIntensify", 0, 15);
         thePlayer = GameObject.Find("ThePlayer");
         deathScript = thePlayer.GetComponent<PlayerDeath>();
@@ -31,11 +31,11 @@ public class CameraShake : MonoBehaviour
 
         if (deathScript.isGot == true)
         {
-            DoShake();
+            StopShake();
         }
     }
 
-	public void DoShake(){
+	public void StopShake(){
         ShakeIntensity = 0f;
 
     }
